@@ -263,7 +263,7 @@ public class ButtonZoneFromGamePlay : MonoBehaviour
                    
                     kidCounter++;
                     buttonPressedTextStrike.GetComponent<Text>().text = getTime(kidCounter);
-                    if (numberOfCorrectClicks==30)
+                    if (numberOfCorrectClicks>=30)
                     {
                         gameEnded();
                     }
