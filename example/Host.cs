@@ -125,6 +125,14 @@ public class Host
         var root = new GameObject(name);
         switch (name)
         {
+            case "_scene_1":
+                var modes = Make("Modes");
+                foreach (var mode in new[] { "Very Easy", "Easy", "Normal", "Hard", "Very Hard", "Marathon", "Sporadic", "Unreal", "Kid", "Bonkers", "Static", "# & Color" })
+                {
+                    Make(mode, modes).AddComponent<Text>().text = mode;
+                }
+                script = root.AddComponent<MainMenuScript>();
+                break;
             case "tutorial":
                 Make("question").AddComponent<Text>().text = "Do you want the tutorial? (reply yes / reply no)";
                 script = root.AddComponent<TutorialWait>();

@@ -41,11 +41,16 @@ public class GameTests : IDisposable
         return Until(() => Grid() != grid);
     }
 
-    // Starts a round of the mode and runs the 3-2-1 countdown until the grid is in play.
     ButtonZoneFromGamePlay Play(string mode)
     {
         PlayerPrefs.SetString("MyMode", mode);
         host.Load("gameplay");
+        return StartRound();
+    }
+
+    // Clicks Start and runs the 3-2-1 countdown until the grid is in play.
+    ButtonZoneFromGamePlay StartRound()
+    {
         var game = (ButtonZoneFromGamePlay)host.script;
         host.Run("click StartButtonClickMethod");
         foreach (var count in new[] { "3", "2", "1" })
@@ -80,6 +85,29 @@ public class GameTests : IDisposable
         Assert.Equal(5, game.numberOfStrikes);
         Assert.Equal(1, PlayerPrefs.GetInt("HighScoreEasy", 0));
         Assert.Equal(1, PlayerPrefs.GetInt("finishedTaps", 0));
+    }
+
+    [Fact]
+    public void ModePickedInTheMenuIsTheModePlayedAndEnded()
+    {
+        host.Load("_scene_1");
+        Assert.Null(GameObject.Find("Unreal"));
+        host.Run("click playWasClicked");
+        host.Run("click modeWasClicked Unreal");
+        Assert.Equal("tutorial", host.scene);
+        host.Run("click reply yes");
+        Assert.Equal("gameplay", host.scene);
+        Assert.Equal("MODE: Unreal", TextOf("modeText").text);
+
+        StartRound();
+        Assert.InRange(Until(() => host.scene != "gameplay"), 49, 51);
+        Assert.Equal("This is a tough mode, no strikes!", TextOf("Message").text);
+
+        host.Run("click changeModeWasClicked");
+        Assert.Equal("_scene_1", host.scene);
+        Assert.NotNull(GameObject.Find("Unreal"));
+        host.Load("_scene_1");
+        Assert.Null(GameObject.Find("Unreal"));
     }
 
     [Fact]
