@@ -111,6 +111,20 @@ public class GameTests : IDisposable
     }
 
     [Fact]
+    public void GameEndedShowsTapsBestMessageAndPlaysLeft()
+    {
+        Play("Bonkers");
+        Tap(RightCell());
+        Until(() => host.scene != "gameplay");
+        Assert.Equal("Correct Taps: 1", TextOf("Last Play").text);
+        Assert.Equal("Personal Best: 1", TextOf("Personal Best").text);
+        Assert.StartsWith("Remember 3 strikes and you are out", TextOf("Message").text);
+        Assert.Equal("Plays Remaining: 5", TextOf("PlaysRemaining").text);
+        host.Run("click playAgainWasClicked");
+        Assert.Equal("gameplay", host.scene);
+    }
+
+    [Fact]
     public void StartAtNoPlaysLeftGoesToGetPlays()
     {
         for (int plays = 6; plays > 0; plays--)

@@ -25,6 +25,7 @@ public class GameEndedScript : MonoBehaviour {
 		userNAME = PlayerPrefs.GetString("userNAME","unknown");
 		playsRemaining = GameObject.Find("PlaysRemaining");
 		int playsRemainingtemp = PlayerPrefs.GetInt("PlaysRemaining",6);
+		playsRemaining.GetComponent<Text>().text = "Plays Remaining: " + playsRemainingtemp;
 
 		getTheEndingStat();
 		buildMessage();
@@ -107,7 +108,7 @@ public class GameEndedScript : MonoBehaviour {
 				}
 				break;
 			case "Bonkers":
-				bestTap = PlayerPrefs.GetInt("HighScoreVeryBonkers", 0);
+				bestTap = PlayerPrefs.GetInt("HighScoreBonkers", 0);
 				if(correctTaps > 10){
 					displayMessage = "Super Duper Focused!";
 				}else{
