@@ -177,6 +177,26 @@ public class GameTests : IDisposable
         Assert.Equal("_scene_1", host.scene);
     }
 
+    [Fact]
+    public void SyncedNameShowsOnThePickedModesLeaderboard()
+    {
+        host.Load("stats");
+        host.Run("click Leaderboardswasclicked");
+        Assert.Equal("Create Username", TextOf("changeText").text);
+        host.Run("set InputField sam");
+        host.Run("click verifyWasClicked");
+        Assert.Equal("Welcom back sam", TextOf("changeText").text);
+        host.Run("click syncWasClicked");
+
+        host.Run("set Dropdown 4");
+        host.Run("wait 0.04");
+        var content = GameObject.Find("Content").transform;
+        Assert.Equal(new[] { "sam" }, content.children.Select(row => row.gameObject.GetComponent<Text>().text));
+        host.Run("set Dropdown 0");
+        host.Run("wait 0.04");
+        Assert.Single(content.children);
+    }
+
     [Theory]
     [InlineData("Very Easy", 5)]
     [InlineData("Easy", 5)]

@@ -94,6 +94,14 @@ public class stats : MonoBehaviour {
 
 	}
 
+	// Update is called once per frame
+	void Update () {
+		if(loaded){
+			updateLBtest3();
+			loaded = false;
+		}
+	}
+
 	public void updateTexts(){
 		teasy.GetComponent<Text>().text = "Easy: " + easy + " taps";
 		tveasy.GetComponent<Text>().text = "Very Easy: " + veryeasy + " taps";
@@ -186,6 +194,17 @@ public class stats : MonoBehaviour {
 		int temp8 = PlayerPrefs.GetInt("HighScoreBonkers", 0);
 		int temp9 = PlayerPrefs.GetInt("HighScoreNumAndColor", 0);
 		int temp3 = PlayerPrefs.GetInt("HighScoreUnreal", 0);
+		LeaderboardServer.Post("veryEasy", new Entry(userNAME, temp).ToDictionary());
+		LeaderboardServer.Post("easy", new Entry(userNAME, temp1).ToDictionary());
+		LeaderboardServer.Post("normal", new Entry(userNAME, temp2).ToDictionary());
+		LeaderboardServer.Post("hard", new Entry(userNAME, temp4).ToDictionary());
+		LeaderboardServer.Post("veryHard", new Entry(userNAME, temp5).ToDictionary());
+		LeaderboardServer.Post("marathon", new Entry(userNAME, temp6).ToDictionary());
+		LeaderboardServer.Post("sporadic", new Entry(userNAME, temp10).ToDictionary());
+		LeaderboardServer.Post("static", new Entry(userNAME, temp7).ToDictionary());
+		LeaderboardServer.Post("bonkers", new Entry(userNAME, temp8).ToDictionary());
+		LeaderboardServer.Post("numAndColor", new Entry(userNAME, temp9).ToDictionary());
+		LeaderboardServer.Post("unreal", new Entry(userNAME, temp3).ToDictionary());
 
 	}
 
@@ -223,7 +242,11 @@ public class stats : MonoBehaviour {
 			numTapsList.Clear();
 			usernameList.Clear();
 			Debug.Log("SAM helper001");
-		    loaded = false;
+			foreach (var entry in LeaderboardServer.Get(modeIn)){
+				usernameList.Add(entry.Key);
+				numTapsList.Add(entry.Value);
+			}
+		    loaded = true;
 
 	}
 
