@@ -69,7 +69,6 @@ public class Host
                     // The scene wires the dropdown's change to stats.dropChange.
                     target.GetComponent<Dropdown>().value = int.Parse(arg);
                     Call("dropChange");
-                    LoadNext();
                 }
                 break;
             case "show":
@@ -118,7 +117,6 @@ public class Host
     {
         SceneManager.sceneToLoad = null;
         GameObject.loaded.Clear();
-        EventSystem.current.currentSelectedGameObject = null;
         scene = name;
         script = null;
         Console.WriteLine("-- scene " + name);
