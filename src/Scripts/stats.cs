@@ -183,28 +183,17 @@ public class stats : MonoBehaviour {
 
 	public void inputAllOldScores(string userNAME){
 		
-		int temp = PlayerPrefs.GetInt("HighScoreVeryEasy", 0);
-		int temp1 = PlayerPrefs.GetInt("HighScoreEasy", 0);
-		int temp2 = PlayerPrefs.GetInt("HighScoreNormal", 0);
-		int temp4 = PlayerPrefs.GetInt("HighScoreHard", 0);
-		int temp5 = PlayerPrefs.GetInt("HighScoreVeryHard", 0);
-		int temp6 = PlayerPrefs.GetInt("HighScoreMarathon", 0);
-		int temp10 = PlayerPrefs.GetInt("HighScoreSporadic", 0);
-		int temp7 = PlayerPrefs.GetInt("HighScoreStatic", 0);
-		int temp8 = PlayerPrefs.GetInt("HighScoreBonkers", 0);
-		int temp9 = PlayerPrefs.GetInt("HighScoreNumAndColor", 0);
-		int temp3 = PlayerPrefs.GetInt("HighScoreUnreal", 0);
-		LeaderboardServer.Post("veryEasy", new Entry(userNAME, temp).ToDictionary());
-		LeaderboardServer.Post("easy", new Entry(userNAME, temp1).ToDictionary());
-		LeaderboardServer.Post("normal", new Entry(userNAME, temp2).ToDictionary());
-		LeaderboardServer.Post("hard", new Entry(userNAME, temp4).ToDictionary());
-		LeaderboardServer.Post("veryHard", new Entry(userNAME, temp5).ToDictionary());
-		LeaderboardServer.Post("marathon", new Entry(userNAME, temp6).ToDictionary());
-		LeaderboardServer.Post("sporadic", new Entry(userNAME, temp10).ToDictionary());
-		LeaderboardServer.Post("static", new Entry(userNAME, temp7).ToDictionary());
-		LeaderboardServer.Post("bonkers", new Entry(userNAME, temp8).ToDictionary());
-		LeaderboardServer.Post("numAndColor", new Entry(userNAME, temp9).ToDictionary());
-		LeaderboardServer.Post("unreal", new Entry(userNAME, temp3).ToDictionary());
+		LeaderboardServer.Post("veryEasy", new Entry(userNAME, PlayerPrefs.GetInt("HighScoreVeryEasy", 0)).ToDictionary());
+		LeaderboardServer.Post("easy", new Entry(userNAME, PlayerPrefs.GetInt("HighScoreEasy", 0)).ToDictionary());
+		LeaderboardServer.Post("normal", new Entry(userNAME, PlayerPrefs.GetInt("HighScoreNormal", 0)).ToDictionary());
+		LeaderboardServer.Post("hard", new Entry(userNAME, PlayerPrefs.GetInt("HighScoreHard", 0)).ToDictionary());
+		LeaderboardServer.Post("veryHard", new Entry(userNAME, PlayerPrefs.GetInt("HighScoreVeryHard", 0)).ToDictionary());
+		LeaderboardServer.Post("marathon", new Entry(userNAME, PlayerPrefs.GetInt("HighScoreMarathon", 0)).ToDictionary());
+		LeaderboardServer.Post("sporadic", new Entry(userNAME, PlayerPrefs.GetInt("HighScoreSporadic", 0)).ToDictionary());
+		LeaderboardServer.Post("static", new Entry(userNAME, PlayerPrefs.GetInt("HighScoreStatic", 0)).ToDictionary());
+		LeaderboardServer.Post("bonkers", new Entry(userNAME, PlayerPrefs.GetInt("HighScoreBonkers", 0)).ToDictionary());
+		LeaderboardServer.Post("numAndColor", new Entry(userNAME, PlayerPrefs.GetInt("HighScoreNumAndColor", 0)).ToDictionary());
+		LeaderboardServer.Post("unreal", new Entry(userNAME, PlayerPrefs.GetInt("HighScoreUnreal", 0)).ToDictionary());
 
 	}
 
@@ -276,8 +265,7 @@ public class stats : MonoBehaviour {
 		for (int i = 0; i < count; i++){
 			var content = GameObject.Find("Content").transform;
 			var temp = Instantiate(prefab);
-			var temp1 = temp.GetComponentInChildren<Text>();
-			temp1.text = usernameList[i];
+			temp.GetComponentInChildren<Text>().text = usernameList[i];
 			temp.transform.SetParent(content);
 			temp.transform.localScale = new Vector3(1f,1f,1f);
 			goList.Add(temp);
