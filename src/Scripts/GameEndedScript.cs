@@ -24,8 +24,7 @@ public class GameEndedScript : MonoBehaviour {
 		message = GameObject.Find("Message");
 		userNAME = PlayerPrefs.GetString("userNAME","unknown");
 		playsRemaining = GameObject.Find("PlaysRemaining");
-		int playsRemainingtemp = PlayerPrefs.GetInt("PlaysRemaining",6);
-		playsRemaining.GetComponent<Text>().text = "Plays Remaining: " + playsRemainingtemp;
+		playsRemaining.GetComponent<Text>().text = "Plays Remaining: " + PlayerPrefs.GetInt("PlaysRemaining",6);
 
 		getTheEndingStat();
 		buildMessage();
