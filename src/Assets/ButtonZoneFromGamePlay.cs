@@ -456,19 +456,19 @@ public class ButtonZoneFromGamePlay : MonoBehaviour
     }
     public List<int> getMyNums()
     {
-        List<int> tempList7 = new List<int>();
+        List<int> myNums = new List<int>();
         for (int i = 0; i < 9; i++)
         {
             int tempCount = RandomCollectionOfNums.Count;
             Debug.Log("on iteration " + i + "in for loop, size of randcollectionList = " + tempCount);
             int tempRan = UnityEngine.Random.Range(0, tempCount);
             Debug.Log("on iteration " + i + "in for loop, UnityEngine.Random int is = " + tempRan);
-            tempList7.Add(RandomCollectionOfNums[tempRan]);
+            myNums.Add(RandomCollectionOfNums[tempRan]);
             Debug.Log("on iteration " + i + "in for loop, this is extracted value being put into the tempList = " + RandomCollectionOfNums[tempRan]);
             RandomCollectionOfNums.RemoveAt(tempRan);
         }
         Debug.Log("All removed");
-        return tempList7;
+        return myNums;
     }
     public void initColl()
     {
@@ -1069,8 +1069,7 @@ public class ButtonZoneFromGamePlay : MonoBehaviour
     {
         int minutes = (secondsIn % 3600) / 60;
         int seconds = (secondsIn % 3600) % 60;
-        string newTimeString = minutes + " mins " + seconds + " secs";
-        return newTimeString;
+        return minutes + " mins " + seconds + " secs";
     }
     public void buildListForNCM()
     {
@@ -1111,13 +1110,11 @@ public class ButtonZoneFromGamePlay : MonoBehaviour
 
     public void matchMyBox(List<int> listIn)
     {
-        List<int> bigList = new List<int>();
-        bigList = listIn;
         int randomint = getNewRandom(3)-1;
         buildRandomNCMcolorList2();
-        int whichColor = bigList.ElementAt(randomint);
-        bigList.RemoveAt(randomint);
-        fillInTheColorSchemeNCM(bigList,whichColor);
+        int whichColor = listIn.ElementAt(randomint);
+        listIn.RemoveAt(randomint);
+        fillInTheColorSchemeNCM(listIn,whichColor);
         switch(whichColor)
         {
             case 0:
@@ -1219,9 +1216,7 @@ public class ButtonZoneFromGamePlay : MonoBehaviour
     }
     public int getNewRandom(int max)
     {
-        int newrand = UnityEngine.Random.Range(0,max);
-        newrand += 1;
-        return newrand;
+        return UnityEngine.Random.Range(0,max) + 1;
     }
     public void buildRandomNCMcolorList2()
     {
